@@ -1,0 +1,15 @@
+/*
+ * Sets process-wide Windows Forms visual-style, text-rendering and DPI defaults before any window
+ * exists.
+ */
+using System.Windows.Forms;
+
+internal static class ApplicationConfiguration
+{
+    public static void Initialize()
+    {
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+        Application.SetHighDpiMode(HighDpiMode.SystemAware);
+    }
+}
