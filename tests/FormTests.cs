@@ -3,8 +3,8 @@
  * by reflection.
  */
 using System.IO;
-using System.Linq;
 using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -24,10 +24,8 @@ public class FormTests
     [Fact]
     public void OpensBidXml()
     {
-        var yol = Ornek.Dosya("teklif.xml");
-        File.WriteAllText(yol, Ornek.Xml);
         using var form = new Form1();
-        Yukle(form, yol);
+        Yukle(form, Ornek.XmlYazilmis("teklif.xml"));
 
         Assert.Equal("İKN: 2026/123456", Alan<Label>(form, "lblIKN").Text);
         Assert.Equal("İstekli: Deneme Ltd.  |  Vergi No: 1234567890", Alan<Label>(form, "lblIstekli").Text);
@@ -65,10 +63,8 @@ public class FormTests
     [Fact]
     public void FiltersOfferedItemsByLot()
     {
-        var yol = Ornek.Dosya("teklif.xml");
-        File.WriteAllText(yol, Ornek.Xml);
         using var form = new Form1();
-        Yukle(form, yol);
+        Yukle(form, Ornek.XmlYazilmis("teklif.xml"));
         // The button clicks only while it can be seen: on the shown form, in the selected tab.
         form.Show();
         Alan<TabControl>(form, "tabControl").SelectedIndex = 2;

@@ -31,4 +31,11 @@ internal static class Ornek
         Directory.CreateDirectory(klasor);
         return Path.Combine(klasor, ad);
     }
+
+    public static string XmlYazilmis(string ad)
+    {
+        var yol = Dosya(ad);
+        File.WriteAllText(yol, Xml);
+        return yol;
+    }
 }

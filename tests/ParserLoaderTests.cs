@@ -48,10 +48,7 @@ public class ParserLoaderTests
     [Fact]
     public void LoaderReadsUpperCaseXmlExtension()
     {
-        var yol = Ornek.Dosya("TEKLIF.XML");
-        File.WriteAllText(yol, Ornek.Xml);
-
-        Assert.Equal(Ornek.Xml, EkapXmlLoader.LoadXmlFromSource(yol));
+        Assert.Equal(Ornek.Xml, EkapXmlLoader.LoadXmlFromSource(Ornek.XmlYazilmis("TEKLIF.XML")));
     }
 
     [Fact]
@@ -60,8 +57,7 @@ public class ParserLoaderTests
         var zipYolu = Ornek.Dosya("bos.zip");
         using (var zip = ZipFile.Open(zipYolu, ZipArchiveMode.Create))
         using (var yazici = new StreamWriter(zip.CreateEntry("oku-beni.txt").Open())) yazici.Write("not xml");
-        var txtYolu = Ornek.Dosya("teklif.txt");
-        File.WriteAllText(txtYolu, Ornek.Xml);
+        var txtYolu = Ornek.XmlYazilmis("teklif.txt");
 
         Assert.Throws<InvalidOperationException>(() => EkapXmlLoader.LoadXmlFromSource(zipYolu));
         Assert.Throws<NotSupportedException>(() => EkapXmlLoader.LoadXmlFromSource(txtYolu));
